@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
@@ -25,6 +26,41 @@ namespace Tube_Downloader
         //Log files
         public bool useLogFiles;
         public int eraseLogFilesOlder;
+        public bool overwrite;
+        public bool checkUpdatesAtStartup;
+        public bool getMainYouTubeLink;
+        // The options have two names each, as the settings window and the main window call them.
+        public enum GetBrowserLinksOptions
+        {
+            getAll,
+            getYouTube,
+            getMain,
+            onlyYouTubeLinks = getYouTube,
+            onlyFirstYouTubeLink = getMain
+        }
+        public GetBrowserLinksOptions browserOptions;
+        //Form start
+        public FormWindowState formStartState;
+        public int formStartXLocation;
+        public int formStartYLocation;
+        public int formStartWidth;
+        public int formStartHeight;
+        public struct columnData
+        {
+            public string name;
+            public int length;
+            public int position;
+
+            public columnData(string name, int length, int position)
+            {
+                this.name = name;
+                this.length = length;
+                this.position = position;
+            }
+        }
+        public List<columnData> listsStartColumns;
+        public Orientation listsStartSplitterOrientation;
+        public int listsStartSplitterDistance;
         //Delegates
         public delegate void setSplitContainer(object sender, EventArgs e);
         //.ini procedures using Library\INILib.dll
@@ -140,6 +176,48 @@ namespace Tube_Downloader
             // logging follows the current values without reading the file again.
             LogFile.useLogFiles = useLogFiles;
             LogFile.eraseLogFilesOlder = eraseLogFilesOlder;
+            overwrite = ReadInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Overwrite", 0) != 0;
+            checkUpdatesAtStartup = ReadInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Check Updates At Startup", 0) != 0;
+            getMainYouTubeLink = ReadInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Get Main YouTube Link", 0) != 0;
+            browserOptions = (GetBrowserLinksOptions)ReadInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Browser Links Options", 0);
+            //Form start
+            if (ReadString(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formState", FormWindowState.Normal.ToString()) == FormWindowState.Maximized.ToString())
+                formStartState = FormWindowState.Maximized;
+            else
+                formStartState = FormWindowState.Normal;
+            formStartXLocation = ReadInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formX", 0);
+            formStartYLocation = ReadInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formY", 0);
+            formStartHeight = ReadInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formH", 600);
+            formStartWidth = ReadInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formW", 590);
+            if (ReadInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "Lists Splitter Orientation", 0) == 0)
+                listsStartSplitterOrientation = Orientation.Horizontal;
+            else
+                listsStartSplitterOrientation = Orientation.Vertical;
+            listsStartSplitterDistance = ReadInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "Lists Splitter Distance", 0);
+            // Visible columns are stored as "width position", hidden ones as an empty value.
+            listsStartColumns = new List<columnData>();
+            try
+            {
+                foreach (string str in ReadSectionValuesArray(Application.StartupPath + "\\Settings.ini", "Columns"))
+                    if (str.Split('=')[1] != "")
+                        listsStartColumns.Add(new columnData(str.Split('=')[0],
+                            Convert.ToInt32(str.Split('=')[1].Split(' ')[0]), Convert.ToInt32(str.Split('=')[1].Split(' ')[1])));
+            }
+            catch (Exception exception)
+            {
+                LogFile.writeLogFile(exception.Message);
+            }
         }
         public void writeConfigurationFile()
         {
@@ -181,6 +259,39 @@ namespace Tube_Downloader
                       "Use Log Files", 0);
             WriteInteger(Application.StartupPath + "\\Settings.ini", "Settings",
                       "Erase Log Files Older", eraseLogFilesOlder);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Overwrite", overwrite ? 1 : 0);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Check Updates At Startup", checkUpdatesAtStartup ? 1 : 0);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Get Main YouTube Link", getMainYouTubeLink ? 1 : 0);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Settings",
+                      "Browser Links Options", (int)browserOptions);
+            //Form start
+            WriteString(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formState", formStartState.ToString());
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formX", formStartXLocation);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formY", formStartYLocation);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formH", formStartHeight);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "formW", formStartWidth);
+            if (listsStartSplitterOrientation == Orientation.Horizontal)
+                WriteInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "Lists Splitter Orientation", 0);
+            else
+                WriteInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "Lists Splitter Orientation", 1);
+            WriteInteger(Application.StartupPath + "\\Settings.ini", "Form Start",
+                      "Lists Splitter Distance", listsStartSplitterDistance);
+            // Columns stored before and no longer in the list are hidden now.
+            foreach (string name in ReadSectionArray(Application.StartupPath + "\\Settings.ini", "Columns"))
+                WriteString(Application.StartupPath + "\\Settings.ini", "Columns", name, "");
+            foreach (columnData cd in listsStartColumns)
+                WriteString(Application.StartupPath + "\\Settings.ini", "Columns",
+                      cd.name, cd.length + " " + cd.position);
             // Keeps LogFile in step with values changed since the last load.
             LogFile.useLogFiles = useLogFiles;
             LogFile.eraseLogFilesOlder = eraseLogFilesOlder;

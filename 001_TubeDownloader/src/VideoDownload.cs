@@ -613,6 +613,18 @@ namespace Tube_Downloader
         }
 
 
+        //path of the downloaded file, as Download writes it
+        public static string getDownloadConvertFilePathWithExtension(videoInfoStruct info)
+        {
+            return info.fileFolder + "\\" + info.fileName + ".flv";
+        }
+
+        //path of the converted file, with the extension of the format it is converted to
+        public static string getVideoFilePathWithExtension(videoInfoStruct info, TranslatorFull translate)
+        {
+            return info.fileFolder + "\\" + info.fileName + "." + translate.translateFormat(info.convertFormat).ToLower();
+        }
+
         //Download the file from location 
         //requires webpage url, folder to create, file to save and current video link if page is file.php
         //returns the file size

@@ -148,7 +148,7 @@ namespace Tube_Downloader
                             // A non-numeric id is logged and skipped. If the last id has no url
                             // after it, i + 1 is out of range, and that is caught and logged the
                             // same way.
-                            if (Convert.ToInt32(downloadLinksArray[i]) == this.qualityID)
+                            if (System.Convert.ToInt32(downloadLinksArray[i]) == this.qualityID)
                                 return downloadLinksArray[i + 1];
                         }
                         catch (Exception e)
@@ -234,7 +234,7 @@ namespace Tube_Downloader
                             // Shows m:s with no zero padding. For 125 seconds it shows "2:5".
                             // Hours are dropped, so 3700 seconds shows "1:40".
                             if (result.videoTime != "")
-                                result.videoTime = TimeSpan.FromSeconds(Convert.ToDouble(result.videoTime)).Minutes.ToString() + ":" + TimeSpan.FromSeconds(Convert.ToDouble(result.videoTime)).Seconds.ToString();
+                                result.videoTime = TimeSpan.FromSeconds(System.Convert.ToDouble(result.videoTime)).Minutes.ToString() + ":" + TimeSpan.FromSeconds(System.Convert.ToDouble(result.videoTime)).Seconds.ToString();
                         }
                         // MoveToElement after GetAttribute puts the reader back on the element
                         // before it moves on. ReadElementString already moves past its element, so
@@ -386,8 +386,8 @@ namespace Tube_Downloader
                     // Ids outside the known table are skipped. A non-numeric id stops the loop,
                     // keeps the ids found so far, and logs the whole source.
                     for (int i = 0; i < downloadLinksArray.Length; i = i + 2)
-                        if (downloadQualityStruct.getDownloadQualityFromId(Convert.ToInt32(downloadLinksArray[i])).qualityID != downloadQualityStruct.nullDQ.qualityID)
-                            result.Add(Convert.ToInt32(downloadLinksArray[i]));
+                        if (downloadQualityStruct.getDownloadQualityFromId(System.Convert.ToInt32(downloadLinksArray[i])).qualityID != downloadQualityStruct.nullDQ.qualityID)
+                            result.Add(System.Convert.ToInt32(downloadLinksArray[i]));
                 }
                 catch (Exception e)
                 {
@@ -406,8 +406,8 @@ namespace Tube_Downloader
                 try
                 {
                     for (int i = 0; i < downloadLinksArray.Length; i = i + 2)
-                        if (downloadQualityStruct.getDownloadQualityFromId(Convert.ToInt32(downloadLinksArray[i])).qualityID != downloadQualityStruct.nullDQ.qualityID)
-                            result.Add(downloadQualityStruct.getDownloadQualityFromId(Convert.ToInt32(downloadLinksArray[i])));                    
+                        if (downloadQualityStruct.getDownloadQualityFromId(System.Convert.ToInt32(downloadLinksArray[i])).qualityID != downloadQualityStruct.nullDQ.qualityID)
+                            result.Add(downloadQualityStruct.getDownloadQualityFromId(System.Convert.ToInt32(downloadLinksArray[i])));                    
                 }
                 catch (Exception e)
                 {

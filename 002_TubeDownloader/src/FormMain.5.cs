@@ -7,9 +7,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using GlacialComponents.Controls.GlacialListView;
-using Tube_Downloader.Other;
-using Tube_Downloader.Types;
-using Tube_Downloader.Videos;
 
 namespace Tube_Downloader
 {

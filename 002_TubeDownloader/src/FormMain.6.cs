@@ -7,7 +7,6 @@ using System.Threading;
 using System.Text;
 using ExtendedDotNET.Controls.Progress;
 using GlacialComponents.Controls.GlacialListView;
-using TubeDownloader;
 
 namespace Tube_Downloader
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Collections;
 using GlacialComponents.Controls.GlacialListView;
-using All;
 using Tube_Downloader.Properties;
 
 namespace Tube_Downloader

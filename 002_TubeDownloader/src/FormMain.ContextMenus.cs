@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using GlacialComponents.Controls.GlacialListView;
 using GlacialComponents.Controls.GLVCommon;
-using GlacialComponents.Controls.GLVEventArguments;
-using ExtendedDotNET.Controls.Classes;
 
 namespace Tube_Downloader
 {

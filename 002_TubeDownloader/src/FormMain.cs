@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using ExtendedDotNET.Controls.Progress;
 using GlacialComponents.Controls.GlacialListView;
-using Tube_Downloader_Library;
 
 namespace Tube_Downloader
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using VideoDownloadYouTube;
+using downloadQualityStruct = Tube_Downloader.VideoDownloadYouTube.downloadQualityStruct;
 using Tube_Downloader;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
