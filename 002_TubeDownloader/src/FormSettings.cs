@@ -52,9 +52,9 @@ namespace Tube_Downloader
                     string anAvailableLanguage = availableLanguages[i];
                     // Derives the language code from the file name. For
                     // "...\Languages\lang-eng.ini": Remove(Length - 4) drops ".ini", and the +6
-                    // skips the backslash plus the five characters of "lang-", leaving "eng",
+                    // skips the folder separator plus the five characters of "lang-", leaving "eng",
                     // shown as "ENG".
-                    comboBoxLanguage.Items.Add(anAvailableLanguage.Remove(anAvailableLanguage.Length - 4).Substring(anAvailableLanguage.LastIndexOf('\\') + 6).ToUpper());
+                    comboBoxLanguage.Items.Add(anAvailableLanguage.Remove(anAvailableLanguage.Length - 4).Substring(anAvailableLanguage.LastIndexOf(Path.DirectorySeparatorChar) + 6).ToUpper());
 
                     // Runs on every pass. Only the last assignment, made once all language items
                     // exist, decides the selection. If Settings.ini has no Language entry, "ENG"

@@ -37,7 +37,7 @@ namespace Tube_Downloader.Tests
     }
 
     [CollectionDefinition("program folder")]
-    public class ProgramFolderCollection : ICollectionFixture<ProgramFolder>
+    public class ProgramFolderCollection : ICollectionFixture<ProgramFolder>, ICollectionFixture<VideoSite>
     {
     }
 
