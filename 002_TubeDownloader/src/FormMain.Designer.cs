@@ -497,6 +497,7 @@ namespace Tube_Downloader
             // 
             // toolStripLinks
             // 
+            this.toolStripLinks.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.toolStripLinks.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toolStripLinks.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStripLinks.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -504,8 +505,8 @@ namespace Tube_Downloader
             this.buttonIExplorer,
             this.buttonAdd,
             this.buttonAddAll});
-            this.toolStripLinks.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.toolStripLinks.Name = "toolStripLinks";
+            this.toolStripLinks.LayoutStyleChanged += new System.EventHandler(this.toolStrip_LayoutStyleChanged);
             // 
             // buttonFirefox
             // 
@@ -586,6 +587,7 @@ namespace Tube_Downloader
             // 
             // toolStripDownload
             // 
+            this.toolStripDownload.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.toolStripDownload.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toolStripDownload.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStripDownload.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -595,8 +597,8 @@ namespace Tube_Downloader
             this.buttonMoveDown,
             this.buttonStart,
             this.buttonStop});
-            this.toolStripDownload.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.toolStripDownload.Name = "toolStripDownload";
+            this.toolStripDownload.LayoutStyleChanged += new System.EventHandler(this.toolStrip_LayoutStyleChanged);
             // 
             // buttonGet
             // 
@@ -655,14 +657,15 @@ namespace Tube_Downloader
             this.tabPageBrowser.Name = "tabPage3";
             this.tabPageBrowser.Text = "Browser";
             // 
-            // toolStripContainer1: the web browser below its three toolbars
+            // toolStripContainer1: the web browser below its three toolbars, docked one per row
+            // (Mono's tool strip panels overlap the rows)
             // 
             this.toolStripContainer1.ContentPanel.Controls.Add(this.webBrowser1);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.toolStripAdvancedView);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.toolStripSimpleViewOp);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.toolStripBrowser);
             this.toolStripContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toolStripContainer1.Name = "toolStripContainer1";
-            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStripAdvancedView);
-            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStripSimpleViewOp);
-            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStripBrowser);
             // 
             // webBrowser1
             // 
@@ -671,7 +674,6 @@ namespace Tube_Downloader
             // 
             // toolStripBrowser
             // 
-            this.toolStripBrowser.Dock = System.Windows.Forms.DockStyle.None;
             this.toolStripBrowser.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabelBrowser,
             this.toolStripSeparator12,
@@ -679,7 +681,6 @@ namespace Tube_Downloader
             this.toolStripButtonGoogle,
             this.toolStripButtonBack,
             this.toolStripButtonForward});
-            this.toolStripBrowser.Location = new System.Drawing.Point(3, 0);
             this.toolStripBrowser.Name = "toolStripBrowser";
             // 
             // toolStripLabelBrowser
@@ -717,13 +718,11 @@ namespace Tube_Downloader
             // 
             // toolStripSimpleViewOp
             // 
-            this.toolStripSimpleViewOp.Dock = System.Windows.Forms.DockStyle.None;
             this.toolStripSimpleViewOp.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabelSimpleView,
             this.toolStripSeparator13,
             this.toolStripButtonSimpleView,
             this.toolStripButtonDownloadNow});
-            this.toolStripSimpleViewOp.Location = new System.Drawing.Point(3, 25);
             this.toolStripSimpleViewOp.Name = "toolStripSimpleViewOp";
             // 
             // toolStripLabelSimpleView
@@ -747,7 +746,6 @@ namespace Tube_Downloader
             // 
             // toolStripAdvancedView
             // 
-            this.toolStripAdvancedView.Dock = System.Windows.Forms.DockStyle.None;
             this.toolStripAdvancedView.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabelAdvanced,
             this.toolStripSeparator14,
@@ -759,7 +757,7 @@ namespace Tube_Downloader
             this.toolStripProgressBarAddAdvanced,
             this.toolStripLabelDownloadProgressAdvanced,
             this.toolStripProgressBarDownloadAdvanced});
-            this.toolStripAdvancedView.Location = new System.Drawing.Point(3, 50);
+            this.toolStripAdvancedView.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripAdvancedView.Name = "toolStripAdvancedView";
             // 
             // toolStripLabelAdvanced
@@ -1038,6 +1036,15 @@ namespace Tube_Downloader
             column.Text = text;
             column.Width = width;
             return column;
+        }
+
+        /// <summary>
+        /// Mono lays a toolbar out again when its size changes but not when only its layout style
+        /// does, as splitContainerListView_DoubleClick changes it after the splitter.
+        /// </summary>
+        private void toolStrip_LayoutStyleChanged(object sender, System.EventArgs e)
+        {
+            ((System.Windows.Forms.ToolStrip)sender).PerformLayout();
         }
 
         #endregion

@@ -14,8 +14,11 @@ namespace Tube_Downloader.Tests
     {
         private const string link = "http://www.youtube.com/watch?v=vid00000001";
 
+        private VideoSite site;
+
         public WindowTests(VideoSite site)
         {
+            this.site = site;
             TestFiles.removeSettings();
             // Background work reports to this thread, as it does to the program's window thread.
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -24,6 +27,53 @@ namespace Tube_Downloader.Tests
         private static T control<T>(object form, string name)
         {
             return (T)TestFiles.field(form, name);
+        }
+
+        // Pumps the window's messages until done, as the program's message loop would.
+        private static void pumpUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 3000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        // Does what the user does in the modal window, found by its type name, that show opens.
+        private static void inModalWindow(string typeName, Action<Form> user, Action show)
+        {
+            bool done = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += (sender, e) =>
+            {
+                Form window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
+                if (window != null)
+                {
+                    timer.Stop();
+                    done = true;
+                    user(window);
+                }
+            };
+            timer.Start();
+            show();
+            pumpUntil(() => done);
+            timer.Stop();
+        }
+
+        // Answers the next message box with the given button and gives back its caption.
+        private static string answerMessageBox(DialogResult answer, Action show)
+        {
+            string caption = null;
+            inModalWindow("MessageBoxForm", box => { caption = box.Text; box.DialogResult = answer; }, show);
+            return caption;
+        }
+
+        private static void addLinkWith(FormMain form, string button)
+        {
+            control<ComboBox>(form, "comboBoxLink2").Text = link;
+            TestFiles.call(form, button + "_Click", control<Button>(form, button), EventArgs.Empty);
+            pumpUntil(() => control<TextBox>(form, "textBoxMessages").Text.EndsWith("Adding the links finished. "));
         }
 
         private static FormMain openMainWindow()
@@ -114,17 +164,138 @@ namespace Tube_Downloader.Tests
         public void aLinkAddedToTheQueueAppearsAsARowWithItsTitle()
         {
             FormMain form = openMainWindow();
-            control<ComboBox>(form, "comboBoxLink2").Text = link;
-            TestFiles.call(form, "buttonAddToQueue_Click", control<Button>(form, "buttonAddToQueue"), EventArgs.Empty);
+            addLinkWith(form, "buttonAddToQueue");
             GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
-            for (int i = 0; i < 1000 && !control<Button>(form, "buttonAddToQueue").Visible; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
             GLVItem row = Assert.Single(queue.Items);
             Assert.Equal("Test video", row.SubItems[queue.Columns.GetColumnIndex("ColumnHeaderTitle")].Text);
             Assert.Equal("no progress", row.SubItems[queue.Columns.GetColumnIndex("ColumnHeaderStatus")].Text);
+            form.Hide();
+        }
+
+        [Fact]
+        public void theSimpleTabDownloadsConvertsAndNamesTheVideo()
+        {
+            string folder = TestFiles.newFolder();
+            Settings.WriteString(TestFiles.settingsFile, "Settings", "Download Folder", folder);
+            FormMain form = openMainWindow();
+            control<ComboBox>(form, "comboBoxLink").Text = link;
+            control<ComboBox>(form, "comboBoxConvertFormat").Text = "AVI";
+            Assert.Equal("Download finished", answerMessageBox(DialogResult.No, () => TestFiles.call(form, "buttonDownload_Click", form, EventArgs.Empty)));
+            pumpUntil(() => control<ToolStripButton>(form, "buttonDownload").Visible);
+            // the downloaded file stays until the program closes
+            Assert.Equal(new[] { "34_vid00000001.flv", "Test video.avi" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name));
+            Assert.Contains("Converting finished.", control<TextBox>(form, "textBoxMessages").Text);
+            form.Hide();
+        }
+
+        [Fact]
+        public void rowsMoveBetweenTheLinksListAndTheQueue()
+        {
+            FormMain form = openMainWindow();
+            addLinkWith(form, "buttonAddToLinks");
+            GlacialListView links = control<GlacialListView>(form, "listViewLinks");
+            GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
+            Assert.Equal("Test video", Assert.Single(links.Items).SubItems[0].Text);
+            control<ToolStripButton>(form, "buttonAddAll").PerformClick();
+            Assert.Empty(links.Items);
+            Assert.Equal("Test video", Assert.Single(queue.Items).SubItems[0].Text);
+            control<ToolStripButton>(form, "buttonGetAll").PerformClick();
+            Assert.Empty(queue.Items);
+            Assert.Single(links.Items);
+            form.Hide();
+        }
+
+        [Fact]
+        public void theQueueDownloadsAndConvertsEachRow()
+        {
+            string folder = TestFiles.newFolder();
+            Settings.WriteString(TestFiles.settingsFile, "Settings", "Download Folder", folder);
+            FormMain form = openMainWindow();
+            addLinkWith(form, "buttonAddToQueue");
+            GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
+            GLVItem row = queue.Items[0];
+            control<ToolStripButton>(form, "buttonStart").PerformClick();
+            pumpUntil(() => row.SubItems[queue.Columns.GetColumnIndex("ColumnHeaderStatus")].Text == "done");
+            control<ToolStripButton>(form, "buttonStop").PerformClick();
+            Assert.Equal(Color.Honeydew, row.BackColor);
+            // a 360p download is converted at the low quality
+            Assert.Equal("Low quality (640x350)", row.SubItems[queue.Columns.GetColumnIndex("ColumnHeaderConvertQuality")].Text);
+            Assert.Contains("640,350", VideoSite.run("ffprobe", "-v error -show_entries stream=width,height -of csv=p=0 \"" + folder + "/Test video.flv\""));
+            form.Hide();
+        }
+
+        [Fact]
+        public void theQueueMenuChangesTheFormatOfTheSelectedRows()
+        {
+            FormMain form = openMainWindow();
+            addLinkWith(form, "buttonAddToQueue");
+            GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
+            queue.Items[0].Selected = true;
+            ToolStripMenuItem formats = control<ToolStripMenuItem>(form, "changeConvertFormatQueueToolStripMenuItem");
+            formats.DropDownItems.Cast<ToolStripItem>().First(item => item.Text == "MP4").PerformClick();
+            Assert.Equal("MP4", queue.Items[0].SubItems[queue.Columns.GetColumnIndex("ColumnHeaderConvertFormat")].Text);
+            form.Hide();
+        }
+
+        [Fact]
+        public void browserLinksSayTheBrowserIsNotRunning()
+        {
+            FormMain form = openMainWindow();
+            control<ToolStripMenuItem>(form, "getFirefoxLinksToolStripMenuItem").PerformClick();
+            Assert.EndsWith("Firefox is not running. ", control<TextBox>(form, "textBoxMessages").Text);
+            form.Hide();
+        }
+
+        [Fact]
+        public void theUpdateCheckComparesTheFeedVersion()
+        {
+            string feed = Directory.CreateDirectory(site.webRoot + "/updates.example/updates").FullName + "/youtubedownloader.xml";
+            FormMain form = openMainWindow();
+            Button update = control<Button>(form, "buttonUpdate");
+            File.WriteAllText(feed, "<update><latest_version>1.0.1.0</latest_version><downloadlink>http://www.example.com/</downloadlink><info>New</info></update>");
+            Assert.Equal("Latest version 1.0.1.0", answerMessageBox(DialogResult.No, update.PerformClick));
+            File.WriteAllText(feed, "<update><latest_version>0.9.9.9</latest_version><downloadlink>http://www.example.com/</downloadlink><info>Old</info></update>");
+            Assert.Equal("Latest version 1.0.0.0", answerMessageBox(DialogResult.OK, update.PerformClick));
+            form.Hide();
+        }
+
+        [Fact]
+        public void theHelpWindowShowsTheSectionsAndTopicsOfTheHelpFile()
+        {
+            Help help = new Help(Application.StartupPath + "\\Languages\\help-eng.ini", "not found");
+            help.Show();
+            TreeView tree = control<TreeView>(help, "treeView1");
+            Assert.Equal(new[] { "Simple Download", "Advanced Download", "Settings" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
+            TreeNode topic = tree.Nodes[0].Nodes[1];
+            TestFiles.call(help, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(topic, MouseButtons.Left, 1, 0, 0));
+            Assert.Contains("as the settings say." + Environment.NewLine + "Abort", control<TextBox>(help, "textBox1").Text);
+            help.Close();
+        }
+
+        [Fact]
+        public void everyWindowSwitchesToTheChosenLanguage()
+        {
+            File.WriteAllText(Application.StartupPath + "/Languages/lang-tst.ini",
+                "[Messages]\r\nno progress=fara progres\r\n[Convert Quality]\r\nQ1=originala\r\n[Convert Format]\r\nF1=FLV-tst\r\n"
+                + "[Controls]\r\nbuttonSettings@FormMain=Setari\r\nColumnHeaderTitle@FormMain=Titlu\r\nbuttonSave@FormSettings=Salveaza\r\n");
+            FormMain form = openMainWindow();
+            addLinkWith(form, "buttonAddToQueue");
+            FormSettings settingsWindow = (FormSettings)TestFiles.field(form, "settingsWindow");
+            inModalWindow("FormSettings", window =>
+            {
+                control<ComboBox>(window, "comboBoxLanguage").Text = "TST";
+                control<Button>(window, "buttonSave").PerformClick();
+            }, control<Button>(form, "buttonSettings").PerformClick);
+            File.Delete(Application.StartupPath + "/Languages/lang-tst.ini");
+
+            GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
+            Assert.Equal("Setari", control<Button>(form, "buttonSettings").Text);
+            Assert.Equal("Salveaza", control<Button>(settingsWindow, "buttonSave").Text);
+            Assert.Equal("Titlu", queue.Columns[0].Text);
+            Assert.Equal("originala", control<ComboBox>(form, "comboBoxConvertQuality").Text);
+            Assert.Equal("FLV-tst", control<ComboBox>(form, "comboBoxConvertFormat").Text);
+            Assert.Equal("fara progres", queue.Items[0].SubItems[queue.Columns.GetColumnIndex("ColumnHeaderStatus")].Text);
+            Assert.Equal("tst", Settings.ReadString(TestFiles.settingsFile, "Settings", "Language", ""));
             form.Hide();
         }
     }
