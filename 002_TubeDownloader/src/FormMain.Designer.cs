@@ -323,6 +323,7 @@ namespace Tube_Downloader
             this.buttonDownload.Name = "buttonDownload";
             this.buttonDownload.Text = "Download";
             this.buttonDownload.Click += new System.EventHandler(this.buttonDownload_Click);
+            this.buttonDownload.VisibleChanged += new System.EventHandler(this.toolStrip_LayoutChanged);
             // 
             // buttonAbort
             // 
@@ -331,6 +332,7 @@ namespace Tube_Downloader
             this.buttonAbort.Text = "Abort";
             this.buttonAbort.Visible = false;
             this.buttonAbort.Click += new System.EventHandler(this.buttonAbort_Click);
+            this.buttonAbort.VisibleChanged += new System.EventHandler(this.toolStrip_LayoutChanged);
             // 
             // toolStripLabelDownloadProgressSimple
             // 
@@ -506,7 +508,7 @@ namespace Tube_Downloader
             this.buttonAdd,
             this.buttonAddAll});
             this.toolStripLinks.Name = "toolStripLinks";
-            this.toolStripLinks.LayoutStyleChanged += new System.EventHandler(this.toolStrip_LayoutStyleChanged);
+            this.toolStripLinks.LayoutStyleChanged += new System.EventHandler(this.toolStrip_LayoutChanged);
             // 
             // buttonFirefox
             // 
@@ -598,7 +600,7 @@ namespace Tube_Downloader
             this.buttonStart,
             this.buttonStop});
             this.toolStripDownload.Name = "toolStripDownload";
-            this.toolStripDownload.LayoutStyleChanged += new System.EventHandler(this.toolStrip_LayoutStyleChanged);
+            this.toolStripDownload.LayoutStyleChanged += new System.EventHandler(this.toolStrip_LayoutChanged);
             // 
             // buttonGet
             // 
@@ -639,6 +641,7 @@ namespace Tube_Downloader
             this.buttonStart.Name = "buttonStart";
             this.buttonStart.Text = "Start";
             this.buttonStart.Click += new System.EventHandler(this.buttonStart_Click);
+            this.buttonStart.VisibleChanged += new System.EventHandler(this.toolStrip_LayoutChanged);
             // 
             // buttonStop
             // 
@@ -648,6 +651,7 @@ namespace Tube_Downloader
             this.buttonStop.Text = "Stop";
             this.buttonStop.Visible = false;
             this.buttonStop.Click += new System.EventHandler(this.buttonStop_Click);
+            this.buttonStop.VisibleChanged += new System.EventHandler(this.toolStrip_LayoutChanged);
             // 
             // tabPageBrowser
             // 
@@ -1040,11 +1044,15 @@ namespace Tube_Downloader
 
         /// <summary>
         /// Mono lays a toolbar out again when its size changes but not when only its layout style
-        /// does, as splitContainerListView_DoubleClick changes it after the splitter.
+        /// (splitContainerListView_DoubleClick) or the visibility of a button (start/stop,
+        /// download/abort) does.
         /// </summary>
-        private void toolStrip_LayoutStyleChanged(object sender, System.EventArgs e)
+        private void toolStrip_LayoutChanged(object sender, System.EventArgs e)
         {
-            ((System.Windows.Forms.ToolStrip)sender).PerformLayout();
+            if (sender is System.Windows.Forms.ToolStripItem)
+                ((System.Windows.Forms.ToolStripItem)sender).Owner.PerformLayout();
+            else
+                ((System.Windows.Forms.ToolStrip)sender).PerformLayout();
         }
 
         #endregion
