@@ -124,7 +124,12 @@ namespace Tube_Downloader.Tests
         [Fact]
         public void theMainWindowOpensWithItsTabsListsAndColumns()
         {
+            Settings.WriteInteger(TestFiles.settingsFile, "Form Start", "formW", 700);
+            Settings.WriteString(TestFiles.settingsFile, "Columns", "ColumnHeaderTitle2", "150 0");
+            Settings.WriteString(TestFiles.settingsFile, "Columns", "ColumnHeaderTitle", "210 0");
+            Settings.WriteString(TestFiles.settingsFile, "Columns", "ColumnHeaderStatus", "90 1");
             FormMain form = openMainWindow();
+            Assert.Equal(700, form.Width);
             TabControl tabs = control<TabControl>(form, "tabControl1");
             Assert.Equal(3, tabs.TabPages.Count);
             Assert.Equal(new[] { "tabPage1", "tabPage2" }, new[] { tabs.TabPages[0].Name, tabs.TabPages[1].Name });
@@ -132,6 +137,9 @@ namespace Tube_Downloader.Tests
             GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
             Assert.Equal(10, queue.Columns.Count());
             Assert.Equal(9, queue.Columns.GetColumnIndex("ColumnHeaderProgress"));
+            // only the columns stored in Settings.ini are shown, with their widths
+            Assert.Equal(new[] { "ColumnHeaderTitle", "ColumnHeaderStatus" }, queue.Columns.Where(column => column.Visible).Select(column => column.Name));
+            Assert.Equal(210, queue.Columns[0].Width);
             Assert.Same(control<ContextMenuStrip>(form, "contextMenuStripQueue"), queue.ContextMenuStrip);
             Assert.StartsWith("Welcome", control<TextBox>(form, "textBoxMessages").Text);
             Assert.NotNull(control<PictureBox>(form, "pictureBoxAdvertisement").Image);
