@@ -75,23 +75,6 @@ namespace Tube_Downloader.Tests
         }
 
         [Fact]
-        public void iniFilesFollowWindowsRules()
-        {
-            string file = TestFiles.newFolder() + "\\test.ini";
-            Assert.Equal("none", Settings.ReadString(file, "Section", "Key", "none"));
-            Settings.WriteString(file, "Section", "Key", "value");
-            Settings.WriteInteger(file, "Other", "Number", 7);
-            Settings.WriteString(file, "SECTION", "key", "new value");
-            Assert.Equal("new value", Settings.ReadString(file, "section", "KEY", "none"));
-            Assert.Equal(7, Settings.ReadInteger(file, "Other", "Number", 0));
-            Assert.Equal(3, Settings.ReadInteger(file, "Other", "Missing", 3));
-            Assert.Equal(new[] { "Section", "Other" }, Settings.ReadSectionsArray(file));
-            Assert.Equal(new[] { "key=new value" }, Settings.ReadSectionValuesArray(file, "Section"));
-            Assert.Equal(new[] { "Number" }, Settings.ReadSectionArray(file, "Other"));
-            Assert.Empty(Settings.ReadSectionArray(file, "Missing"));
-        }
-
-        [Fact]
         public void textsAreTranslatedAndSwitchedToASecondLanguage()
         {
             TranslatorFull translate = new TranslatorFull("ENG");

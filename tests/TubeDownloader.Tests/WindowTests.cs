@@ -268,16 +268,23 @@ namespace Tube_Downloader.Tests
         }
 
         [Fact]
-        public void theHelpWindowShowsTheSectionsAndTopicsOfTheHelpFile()
+        public void theHelpWindowShowsTheHelpFileAndTheAboutBoxTheVersion()
         {
-            Help help = new Help(Application.StartupPath + "\\Languages\\help-eng.ini", "not found");
-            help.Show();
-            TreeView tree = control<TreeView>(help, "treeView1");
-            Assert.Equal(new[] { "Simple Download", "Advanced Download", "Settings" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
-            TreeNode topic = tree.Nodes[0].Nodes[1];
-            TestFiles.call(help, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(topic, MouseButtons.Left, 1, 0, 0));
-            Assert.Contains("as the settings say." + Environment.NewLine + "Abort", control<TextBox>(help, "textBox1").Text);
-            help.Close();
+            FormMain form = openMainWindow();
+            string[] sections = null;
+            string text = null;
+            inModalWindow("Help", help =>
+            {
+                TreeView tree = control<TreeView>(help, "treeView1");
+                sections = tree.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
+                TestFiles.call(help, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[1], MouseButtons.Left, 1, 0, 0));
+                text = control<TextBox>(help, "textBox1").Text;
+                help.Close();
+            }, control<Button>(form, "buttonHelp").PerformClick);
+            Assert.Equal(new[] { "Simple Download", "Advanced Download", "Settings" }, sections);
+            Assert.Contains("as the settings say." + Environment.NewLine + "Abort", text);
+            Assert.Equal("About", answerMessageBox(DialogResult.OK, control<Button>(form, "buttonAbout").PerformClick));
+            form.Hide();
         }
 
         [Fact]
