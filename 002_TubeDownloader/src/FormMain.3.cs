@@ -292,7 +292,7 @@ namespace Tube_Downloader
             clearErrorNotification();
             // Fetches info only when nothing is cached or the link text no longer contains the
             // cached videoID. A failed fetch keeps the previous info.
-            if (simpleDVInfo[0].videoLink == null || !comboBoxLink.Text.Contains(simpleDVInfo[0].videoID))
+            if (String.IsNullOrEmpty(simpleDVInfo[0].videoLink) || !comboBoxLink.Text.Contains(simpleDVInfo[0].videoID))
             {
                 try
                 {
@@ -312,7 +312,7 @@ namespace Tube_Downloader
         private void buttonGetVideoImage_Click(object sender, EventArgs e)
         {
             clearErrorNotification();
-            if (simpleDVInfo[0].videoLink == null || !comboBoxLink.Text.Contains(simpleDVInfo[0].videoID))
+            if (String.IsNullOrEmpty(simpleDVInfo[0].videoLink) || !comboBoxLink.Text.Contains(simpleDVInfo[0].videoID))
             {
                 try
                 {
@@ -479,7 +479,7 @@ namespace Tube_Downloader
             VideoDownload.videoInfoStruct vi = simpleDVInfo[0];
 
             clearErrorNotification();
-            if (vi.videoID == null || !comboBoxLink.Text.Contains(vi.videoID))
+            if (String.IsNullOrEmpty(vi.videoID) || !comboBoxLink.Text.Contains(vi.videoID))
                 vi = simpleDownload.getVideoInfo(comboBoxLink.Text);
             vi.convertQuality = appSettings.translate.getQualityIdFromDictionary(comboBoxConvertQuality.Text);
             vi.convertFormat = appSettings.translate.getFormatIdFromDictionary(comboBoxConvertFormat.Text);

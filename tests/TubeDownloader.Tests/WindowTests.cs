@@ -169,6 +169,20 @@ namespace Tube_Downloader.Tests
         }
 
         [Fact]
+        public void aLinkThatGaveNoInfoIsNotKeptForTheNextLink()
+        {
+            FormMain form = openMainWindow();
+            ComboBox linkBox = control<ComboBox>(form, "comboBoxLink");
+            linkBox.Text = "http://www.youtube.com/watch?v=nosuchvideo";
+            TestFiles.call(form, "buttonGetVideoInfo_Click", form, EventArgs.Empty);
+            Assert.Equal("The video information could not be read.", control<RichTextBox>(form, "textBoxVideoInformation").Text);
+            linkBox.Text = link;
+            TestFiles.call(form, "buttonGetVideoInfo_Click", form, EventArgs.Empty);
+            Assert.Contains("Title: Test video", control<RichTextBox>(form, "textBoxVideoInformation").Text);
+            form.Hide();
+        }
+
+        [Fact]
         public void aLinkAddedToTheQueueAppearsAsARowWithItsTitle()
         {
             FormMain form = openMainWindow();
