@@ -164,16 +164,20 @@ namespace Tube_Downloader
         {
             foreach (Control control in controls)
             {
-                if (controlText(control.Name, formName).Length != 0)
-                    control.Text = controlText(control.Name, formName);
+                string text = controlText(control.Name, formName);
+                if (text.Length != 0)
+                    control.Text = text;
                 if (control is ToolStrip)
                     translateItems(formName, ((ToolStrip)control).Items);
                 if (control.ContextMenuStrip != null)
                     translateItems(formName, control.ContextMenuStrip.Items);
                 if (control is GlacialListView)
                     foreach (GLVColumn column in ((GlacialListView)control).Columns)
-                        if (controlText(column.Name, formName).Length != 0)
-                            column.Text = controlText(column.Name, formName);
+                    {
+                        string columnText = controlText(column.Name, formName);
+                        if (columnText.Length != 0)
+                            column.Text = columnText;
+                    }
                 translateControls(formName, control.Controls);
             }
         }
@@ -182,8 +186,9 @@ namespace Tube_Downloader
         {
             foreach (ToolStripItem item in items)
             {
-                if (controlText(item.Name, formName).Length != 0)
-                    item.Text = controlText(item.Name, formName);
+                string text = controlText(item.Name, formName);
+                if (text.Length != 0)
+                    item.Text = text;
                 if (item is ToolStripDropDownItem)
                     translateItems(formName, ((ToolStripDropDownItem)item).DropDownItems);
             }
