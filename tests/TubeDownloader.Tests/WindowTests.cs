@@ -325,6 +325,8 @@ namespace Tube_Downloader.Tests
             Assert.Equal("FLV-tst", control<ComboBox>(form, "comboBoxConvertFormat").Text);
             Assert.Equal("fara progres", queue.Items[0].SubItems[queue.Columns.GetColumnIndex("ColumnHeaderStatus")].Text);
             Assert.Equal("tst", Settings.ReadString(TestFiles.settingsFile, "Settings", "Language", ""));
+            foreach (TabPage page in control<TabControl>(form, "tabControl1").TabPages)
+                Assert.NotEqual("", Settings.ReadString(Application.StartupPath + "/Languages/lang-eng.ini", "Controls", page.Name + "@FormMain", ""));
             form.Hide();
         }
     }
