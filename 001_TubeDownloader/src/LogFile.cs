@@ -28,9 +28,9 @@ namespace Tube_Downloader
 
         private static string getTime()
         {
-            // Now is read three times. Across a second or minute boundary the parts can come from
-            // different moments.
-            return formatTimeComponent(DateTime.Now.Hour) + ":" + formatTimeComponent(DateTime.Now.Minute) + ":" + formatTimeComponent(DateTime.Now.Second);
+            // Now is read once, so all parts come from the same moment.
+            DateTime now = DateTime.Now;
+            return formatTimeComponent(now.Hour) + ":" + formatTimeComponent(now.Minute) + ":" + formatTimeComponent(now.Second);
         }
 
         public static void writeLogFile(string message, string messageType)
@@ -48,7 +48,7 @@ namespace Tube_Downloader
                     SWriter = File.CreateText(Application.StartupPath + @"\" + "Log Files" + @"\" + "Log " + DateTime.Today.Day + "." + DateTime.Today.Month + "." + DateTime.Today.Year + ".txt");
                 // Each entry is the time and type on one line, then the message indented on the
                 // next.
-                SWriter.WriteLine("{0} {1}\n\r", getTime(), messageType);
+                SWriter.WriteLine("{0} {1}", getTime(), messageType);
                 SWriter.Write("         {0}", message);
                 SWriter.WriteLine();
                 SWriter.Close();

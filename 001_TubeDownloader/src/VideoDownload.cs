@@ -209,6 +209,9 @@ namespace Tube_Downloader
         [DllImport("user32", SetLastError = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         static extern Int32 GetWindowText(IntPtr hWnd, [Out, MarshalAs(UnmanagedType.LPTStr)] StringBuilder lpString, int nMaxCount);
 
+        [DllImport("user32", SetLastError = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        static extern Int32 GetWindowTextLength(IntPtr hWnd);
+
         [DllImport("oleacc.dll")]
         static extern int AccessibleObjectFromWindow(IntPtr hwnd, uint id, ref Guid iid,
             [In, Out, MarshalAs(UnmanagedType.IUnknown)] ref object ppvObject);
@@ -229,9 +232,10 @@ namespace Tube_Downloader
 
             try
             {
-                // Titles longer than 127 characters are cut; the same text is compared with
-                // accessible names in the tab walkers, so a cut title stops matching.
-                GetWindowText(hWnd, title, 128);
+                // The buffer takes the whole title, since the tab walkers compare it with
+                // accessible names.
+                title.EnsureCapacity(GetWindowTextLength(hWnd) + 1);
+                GetWindowText(hWnd, title, title.Capacity);
 
             }
             catch (Exception)
@@ -287,12 +291,11 @@ namespace Tube_Downloader
         {
             string result = "";
 
-            // The presence test is case sensitive while the position search ignores case, so a
-            // differently cased earlier match can shift the start. A missing begin returns an
-            // empty string; a missing end returns everything after begin.
+            // Both the presence test and the position search are case sensitive. A missing begin
+            // returns an empty string; a missing end returns everything after begin.
             if (source.IndexOf(begin) >= 0)
             {
-                result = source.Substring(source.IndexOf(begin, StringComparison.CurrentCultureIgnoreCase) + begin.Length);
+                result = source.Substring(source.IndexOf(begin) + begin.Length);
                 if (result.IndexOf(end) >= 0)
                     result = result.Remove(result.IndexOf(end));
             }
@@ -589,6 +592,7 @@ namespace Tube_Downloader
                 WebRequest siteRequest = WebRequest.Create(fixWebLink(weblink));
                 StreamReader video_list = new StreamReader(((HttpWebResponse)siteRequest.GetResponse()).GetResponseStream());
                 string videoList = video_list.ReadToEnd();
+                video_list.Close();
                 // The whole page is URL-decoded before splitting so encoded links match the
                 // patterns too.
                 videoList = HttpUtility.UrlDecode(videoList);
@@ -606,8 +610,8 @@ namespace Tube_Downloader
             }
             catch (Exception)
             {
-                // Any failure drops everything, including the page's own link added above.
-                return new List<string>();
+                // A failure keeps the links found so far, the page's own link among them.
+                return result;
             }
             return result;
         }
@@ -641,6 +645,9 @@ namespace Tube_Downloader
 
             //get the flag to false - not to stop download
             stopDownload = false;
+            // Opened inside the try and closed by the catch too.
+            Stream streamOpen = null;
+            FileStream newFile = null;
 
             try
             {
@@ -665,7 +672,7 @@ namespace Tube_Downloader
                 //request file from HTTP - size, response
                 WebRequest fileRequest = WebRequest.Create(getDownloadLink(info));
                 WebResponse videoStream = fileRequest.GetResponse();
-                Stream streamOpen = videoStream.GetResponseStream();
+                streamOpen = videoStream.GetResponseStream();
                 // ContentLength is -1 when the server sends no length; then the size check below
                 // never passes, so speed stops being reported, and a finished download still
                 // returns -1.
@@ -685,7 +692,7 @@ namespace Tube_Downloader
                     }
                 }
                 //open file semaphore
-                FileStream newFile = new FileStream(info.fileFolder + "\\" + info.fileName + ".flv", FileMode.Create);
+                newFile = new FileStream(info.fileFolder + "\\" + info.fileName + ".flv", FileMode.Create);
 
                 //set buffer size
                 byte[] buffer = new byte[bytesPerRead];
@@ -759,6 +766,10 @@ namespace Tube_Downloader
             }
             catch (Exception e)
             {
+                if (newFile != null)
+                    newFile.Close();
+                if (streamOpen != null)
+                    streamOpen.Close();
                 //no file, exception, message - no file info to return
                 downloadProgress((double)0, fileSize, totalSize, e.Message);
                 return 0;
@@ -908,12 +919,12 @@ namespace Tube_Downloader
 
             // Speed is output bytes over cumulative elapsed seconds; remaining time scales elapsed
             // time by the ratio of duration left to duration done, e.g. 30 of 120 done after 10 s
-            // gives (120-30)*10/30 = 30 s left. A zero ACurrentDuration on the first callback
-            // makes this divide by zero.
+            // gives (120-30)*10/30 = 30 s left. A callback before any duration is done
+            // reports 0 as the time left.
             convertProgress(ACurrentSize / totalTime,
                 ACurrentDuration,
                 ATotalOutputDuration,
-                Math.Round(((ATotalOutputDuration - ACurrentDuration) * totalTime / ACurrentDuration)));
+                ACurrentDuration > 0 ? Math.Round(((ATotalOutputDuration - ACurrentDuration) * totalTime / ACurrentDuration)) : 0);
 
             // Must run after the update above; moving it earlier makes every later interval near
             // zero.

@@ -194,11 +194,11 @@ namespace Tube_Downloader
                 try
                 {
                     link = fixWebLink(link);
-                    if (link.IndexOf("http://www.youtube.com/watch?v=") == 0)
+                    if (link.ToLower().IndexOf("http://www.youtube.com/watch?v=") == 0)
                         result.videoID = link.Substring(31);
-                    else if (link.IndexOf("http://www.youtube.com/v/") == 0)
+                    else if (link.ToLower().IndexOf("http://www.youtube.com/v/") == 0)
                         result.videoID = link.Substring(25);
-                    else if (link.IndexOf("http://www.youtube.com/?v=") == 0)
+                    else if (link.ToLower().IndexOf("http://www.youtube.com/?v=") == 0)
                         result.videoID = link.Substring(26);
                     else
                         result.videoID = link.Substring(29);
@@ -225,16 +225,20 @@ namespace Tube_Downloader
                             result.videoTimestamp = DateTime.Parse(result.videoTimestamp).ToLongDateString();
                         }
                         if ((textReader.Name == "author") && (textReader.NodeType == XmlNodeType.Element))
+                        {
+                            // The author's name is its "name" child.
+                            textReader.ReadToDescendant("name");
                             result.videoUserName = textReader.ReadElementString();
+                        }
                         if ((textReader.Name == "title") && (textReader.NodeType == XmlNodeType.Element))
                             result.videoTitle = textReader.ReadElementString();
                         if ((textReader.Name == "yt:duration") && (textReader.NodeType == XmlNodeType.Element) && (textReader.HasAttributes))
                         {
                             result.videoTime = textReader.GetAttribute("seconds");
-                            // Shows m:s with no zero padding. For 125 seconds it shows "2:5".
-                            // Hours are dropped, so 3700 seconds shows "1:40".
+                            // Shows m:s with no zero padding. For 125 seconds it shows "2:5",
+                            // for 3700 seconds "61:40".
                             if (result.videoTime != "")
-                                result.videoTime = TimeSpan.FromSeconds(System.Convert.ToDouble(result.videoTime)).Minutes.ToString() + ":" + TimeSpan.FromSeconds(System.Convert.ToDouble(result.videoTime)).Seconds.ToString();
+                                result.videoTime = ((int)TimeSpan.FromSeconds(System.Convert.ToDouble(result.videoTime)).TotalMinutes).ToString() + ":" + TimeSpan.FromSeconds(System.Convert.ToDouble(result.videoTime)).Seconds.ToString();
                         }
                         // MoveToElement after GetAttribute puts the reader back on the element
                         // before it moves on. ReadElementString already moves past its element, so
@@ -242,6 +246,7 @@ namespace Tube_Downloader
                         textReader.MoveToElement();
                         textReader.Read();
                     }
+                    textReader.Close();
                     HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(result.videoLink);
                     // An English Accept-Language is asked for, so the page is fetched in a fixed
                     // language.
@@ -249,6 +254,8 @@ namespace Tube_Downloader
                     HttpWebResponse webResponse = (HttpWebResponse)webReq.GetResponse();
                     StreamReader stream = new StreamReader(webResponse.GetResponseStream());
                     result.sourceInfo = stream.ReadToEnd();
+                    stream.Close();
+                    webResponse.Close();
                     // fmt_url_map ends at the next '&' in the page source. It is decoded twice, so
                     // a value that arrives encoded twice comes out as plain "id,url,url..." text.
                     result.downloadVideoLinkSource = getStringBetween(result.sourceInfo, "fmt_url_map=", "&");
@@ -326,16 +333,16 @@ namespace Tube_Downloader
         {
             string result = preprocessedLink;
 
-            // The check ignores case but IndexOf does not. If the case differs, IndexOf gives -1
-            // and the substring starts at the wrong place.
+            // The position is found in the lower-case text too, so a link in any case is cut
+            // after its marker.
             if (result.ToLower().Contains("www.youtube.com/watch?v="))
-                result = result.Substring(result.IndexOf("www.youtube.com/watch?v=") + 24);
+                result = result.Substring(result.ToLower().IndexOf("www.youtube.com/watch?v=") + 24);
             else if (result.ToLower().Contains("www.youtube.com/v/"))
-                result = result.Substring(result.IndexOf("www.youtube.com/v/") + 18);
+                result = result.Substring(result.ToLower().IndexOf("www.youtube.com/v/") + 18);
             else if (result.ToLower().Contains("www.youtube.com/?v="))
-                result = result.Substring(result.IndexOf("www.youtube.com/?v=") + 19);
+                result = result.Substring(result.ToLower().IndexOf("www.youtube.com/?v=") + 19);
             else if (result.ToLower().Contains("www.youtube.com/embed/"))
-                result = result.Substring(result.IndexOf("www.youtube.com/embed/") + 22);
+                result = result.Substring(result.ToLower().IndexOf("www.youtube.com/embed/") + 22);
 
             result = removeBeginningWith_First(result, "&");
             result = removeBeginningWith_First(result, "?");

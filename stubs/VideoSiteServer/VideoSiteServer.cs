@@ -255,7 +255,7 @@ namespace VideoSiteServer
         }
 
         // Atom entry; each element on its own line, since the reader skips one node after each
-        // element it reads. author is plain text (the reader takes it with ReadElementString).
+        // element it reads. author holds the name and uri elements, as in the site's feed.
         private static string feedEntry(string id, string folder)
         {
             Dictionary<string, string> info = readInfo(folder);
@@ -268,7 +268,8 @@ namespace VideoSiteServer
             if (info.ContainsKey("title"))
                 xml.Append("  <title type='text'>" + SecurityElement.Escape(info["title"]) + "</title>\n");
             if (info.ContainsKey("author"))
-                xml.Append("  <author>" + SecurityElement.Escape(info["author"]) + "</author>\n");
+                xml.Append("  <author>\n    <name>" + SecurityElement.Escape(info["author"]) + "</name>\n    <uri>http://gdata.youtube.com/feeds/api/users/"
+                    + SecurityElement.Escape(info["author"]) + "</uri>\n  </author>\n");
             if (info.ContainsKey("seconds"))
                 xml.Append("  <yt:duration seconds='" + SecurityElement.Escape(info["seconds"]) + "'/>\n");
             xml.Append("</entry>\n");

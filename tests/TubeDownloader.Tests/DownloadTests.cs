@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Threading;
 using Xunit;
 
@@ -48,6 +49,22 @@ namespace Tube_Downloader.Tests
             Assert.Equal(new List<int> { 34, 5 }, VideoDownloadYouTube.getAvailableDownloadQualitysIds(info));
             info.downloadQuality = 5;
             Assert.Equal("http://www.youtube.com/videoplayback?v=vid00000001&itag=5", download.getDownloadLink(info));
+        }
+
+        [Fact]
+        public void aVideoLookupReleasesItsConnections()
+        {
+            // with one connection to the site, a lookup that keeps one open stops the next
+            ServicePoint point = ServicePointManager.FindServicePoint(new Uri("http://www.youtube.com/"), WebRequest.DefaultWebProxy);
+            int limit = point.ConnectionLimit;
+            point.ConnectionLimit = 1;
+            bool found = true;
+            Thread thread = new Thread(() => { for (int i = 0; i < 2; i++) found &= !download.getVideoInfo("www.youtube.com/watch?v=vid00000001").empty; });
+            thread.IsBackground = true;
+            thread.Start();
+            bool finished = thread.Join(20000);
+            point.ConnectionLimit = limit;
+            Assert.True(finished && found);
         }
 
         [Fact]
