@@ -99,8 +99,14 @@ namespace Tube_Downloader
 
             //------------------------------
             //setam pozitia spliter-ului in listview
+            // The distance was saved scaled to a 291 high or 566 wide list area.
             if (appSettings.listsStartSplitterDistance > 0)
-                splitContainerListView.SplitterDistance = appSettings.listsStartSplitterDistance;
+            {
+                if (splitContainerListView.Orientation == Orientation.Horizontal)
+                    splitContainerListView.SplitterDistance = appSettings.listsStartSplitterDistance * splitContainerListView.Height / 291;
+                else
+                    splitContainerListView.SplitterDistance = appSettings.listsStartSplitterDistance * splitContainerListView.Width / 566;
+            }
             else
             {
                 if (splitContainerListView.Orientation == Orientation.Horizontal)
@@ -488,6 +494,7 @@ namespace Tube_Downloader
                 var httpWebRequest = System.Net.WebRequest.Create("http://ads.example/advert.php");
                 StreamReader r = new StreamReader(httpWebRequest.GetResponse().GetResponseStream());
                 string text = r.ReadToEnd();
+                r.Close();
 
                 // The image address and the click link are taken from between the <image> and
                 // <link> tags of the response. Any failure, including a network error, falls back

@@ -169,6 +169,7 @@ namespace Tube_Downloader
                         }
                     }
                 }
+                textReader.Close();
                 // A feed without a downloadlink is treated the same as no newer version.
                 if (isNewVersion(Application.ProductVersion, oldVersion) && downloadLink != "")
                 {
@@ -417,8 +418,7 @@ namespace Tube_Downloader
                     // converting error unless the user aborted.
                     if (simpleDownload.Convert(vi, appSettings.translate) == 0)
                     {
-                        progressBarDownload.Value = 100;
-                        toolStripProgressBarDownloadSimple.Value = 100;
+                        this.Invoke(changeProgressBarD, toolStripProgressBarDownloadSimple, 100, System.Drawing.Color.Orange);
                         appSettings.fileName.setFileNameingComponents(vi);
                         try
                         {
@@ -543,12 +543,9 @@ namespace Tube_Downloader
         {
             if (size != 0)
             {
-                progressBarDownload.Maximum = 100;
                 // The percentage uses long integer division before the float cast, so it
                 // truncates. For example, poz 999 of size 1000 gives 99. A size of 0 skips the
                 // update entirely.
-                progressBarDownload.Value = (int)Math.Round((float)(poz * 100 / size));
-                progressBarDownload.MainColor = System.Drawing.Color.Lime;
                 try
                 {
                     this.Invoke(changeProgressBarD, toolStripProgressBarDownloadSimple, (int)Math.Round((float)(poz * 100 / size)), System.Drawing.Color.Lime);
@@ -590,22 +587,24 @@ namespace Tube_Downloader
             if (poz < size)
             {
                 Thread.Sleep(1);
-                progressBarDownload.Maximum = 100;
-                progressBarDownload.Value = (int)(poz * 100 / size);
-                progressBarDownload.MainColor = System.Drawing.Color.Orange;
                 this.Invoke(changeProgressBarD, toolStripProgressBarDownloadSimple, (int)(poz * 100 / size), System.Drawing.Color.Orange);
             }
             else
             {
-                progressBarDownload.Value = 0;
                 this.Invoke(changeProgressBarD, toolStripProgressBarDownloadSimple, 0, System.Drawing.Color.Orange);
             }
         }
 
+        /// <summary>
+        /// Runs on the UI thread; the main progress bar follows the tool-strip bar.
+        /// </summary>
         private void changeProgressBarF(ToolStripProgressBar pb, int value, Color color)
         {
             pb.ForeColor = color;
             pb.Value = value;
+            progressBarDownload.Maximum = 100;
+            progressBarDownload.Value = value;
+            progressBarDownload.MainColor = color;
         }
     }
 }

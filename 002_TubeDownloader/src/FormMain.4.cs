@@ -17,7 +17,7 @@ namespace Tube_Downloader
         private void addBrowserLinks()
         {         
             // Firefox is started before Internet Explorer. Both use the same worker, so when both
-            // are enabled the second request finds it busy.
+            // are enabled the second request finds it busy and says so.
             if (appSettings.firefoxLinks)
                 getFirefoxLinksToolStripMenuItem_Click(this, EventArgs.Empty);
             
@@ -150,13 +150,16 @@ namespace Tube_Downloader
                 // Controls are switched to the running state before the worker is started.
                 setControlsForAddLinks();
                 urlList.Insert(0, processName);
-                // RunWorkerAsync throws while the worker is still busy; that exception is
-                // swallowed, so the new request is dropped and the current run continues.
+                // RunWorkerAsync throws while the worker is still busy; the new request is then
+                // dropped with a message, and the current run continues.
                 try
                 {
                     backgroundWorkerGetBrowserlinks.RunWorkerAsync(urlList);
                 }
-                catch { }
+                catch
+                {
+                    LogFile.writeTextBox(appSettings.translate.translateMessage("already adding"), textBoxMessages);
+                }
             }
             else
                 LogFile.writeTextBox(appSettings.translate.translateMessage(processName + " not running"), textBoxMessages);

@@ -154,6 +154,11 @@ namespace Tube_Downloader
                     videoInfo.convertFormat = appSettings.convertFormat;
                     videoInfo.fileFolder = appSettings.downloadFolder;
 
+                    // The queue thread is suspended until the caller adds the row and resumes it,
+                    // also when this runs on the links worker.
+                    if (queueThread.IsAlive && queueThread.ThreadState != ThreadState.Suspended)
+                        queueThread.Suspend();
+
                     queue.list.Add(videoInfo);
 
                     return addListViewQueueSubItemsToItem(gli, videoInfo);
@@ -453,8 +458,9 @@ namespace Tube_Downloader
                     else if ((string)((object[])e.UserState)[1] == "listViewQueue")
                     {
                         // Items are added on the UI thread here, while the worker has already
-                        // added their info to queue.list. The queue thread is suspended around the
-                        // add so that it never sees the list and the view out of step.
+                        // added their info to queue.list and suspended the queue thread. It is
+                        // resumed after the add so that it never sees the list and the view out
+                        // of step.
                         if (((object[])e.UserState)[0] != null && ((object[])e.UserState)[0].GetType() == typeof(GLVItem))
                         {
                             if (queueThread.IsAlive && queueThread.ThreadState != ThreadState.Suspended)
@@ -686,7 +692,7 @@ namespace Tube_Downloader
             {
                 buttonGet_Click(this, EventArgs.Empty);
             }
-            else if (!backgroundWorkerGetLinks.IsBusy)
+            else if (e.Data.GetData("UniformResourceLocator") != null && !backgroundWorkerGetLinks.IsBusy)
             {
                 // The browser's URL drop format is read as ASCII. The last byte is dropped, taken
                 // to be the terminating zero.

@@ -57,7 +57,8 @@ namespace Tube_Downloader
         #region moveUpToolStripMenuItem_Click
         /// <summary>
         /// Swaps the selected item with the one above in both the list view and queue.list.
-        /// currentQueuePozition is adjusted so it keeps pointing at the item being downloaded.
+        /// currentQueuePozition is adjusted so it keeps pointing at the item being downloaded; the
+        /// queue thread is suspended meanwhile.
         /// </summary>
         private void moveUpToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -66,6 +67,8 @@ namespace Tube_Downloader
                 int selectedItem = (int)listViewQueue.SelectedIndices[0];
                 if (selectedItem != 0)
                 {
+                    if (queueThread.IsAlive && queueThread.ThreadState != System.Threading.ThreadState.Suspended)
+                        queueThread.Suspend();
                     GLVItem itemToMove;
                     // If the moved item is the current one, the position moves up with it; if the
                     // item above was current, it moves down one instead.
@@ -90,6 +93,8 @@ namespace Tube_Downloader
                     VideoDownload.videoInfoStruct swapObject = queue.list[selectedItem];
                     queue.list.RemoveAt(selectedItem);
                     queue.list.Insert(selectedItem - 1, swapObject);
+                    if (queueThread.IsAlive && queueThread.ThreadState != System.Threading.ThreadState.Running)
+                        queueThread.Resume();
                 }
                 // When the first item is selected this is called with -1.
                 listViewQueue.EnsureVisible(selectedItem - 1);
@@ -109,6 +114,8 @@ namespace Tube_Downloader
                 int selectedItem = (int)listViewQueue.SelectedIndices[0];
                 if (selectedItem != listViewQueue.Items.Count - 1)
                 {
+                    if (queueThread.IsAlive && queueThread.ThreadState != System.Threading.ThreadState.Suspended)
+                        queueThread.Suspend();
                     GLVItem itemToMove;
                     if (currentQueuePozition == selectedItem)
                     {
@@ -128,8 +135,10 @@ namespace Tube_Downloader
                     VideoDownload.videoInfoStruct swapObject = queue.list[selectedItem];
                     queue.list.RemoveAt(selectedItem);
                     queue.list.Insert(selectedItem + 1, swapObject);
+                    if (queueThread.IsAlive && queueThread.ThreadState != System.Threading.ThreadState.Running)
+                        queueThread.Resume();
                 }
-                listViewQueue.EnsureVisible(selectedItem);
+                listViewQueue.EnsureVisible(selectedItem + 1);
             }
         }
         #endregion
@@ -495,8 +504,9 @@ namespace Tube_Downloader
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                LogFile.writeLogFile(ex.Message);
             }
         }
         #endregion

@@ -275,6 +275,8 @@ namespace Tube_Downloader
                 foreach (GLVItem i in listViewQueue.SelectedItems)
                 {
                     listViewQueue.ImageList.Images.RemoveByKey(i.Tag.ToString());
+                    if (listViewQueue.Items.IndexOf(i) < currentQueuePozition)
+                        currentQueuePozition--;
                     queue.list.RemoveAt(listViewQueue.Items.IndexOf(i));
                     // Removed after the queue.list entry, whose index is read from this row.
                     listViewQueue.Items.RemoveAt(listViewQueue.Items.IndexOf(i));

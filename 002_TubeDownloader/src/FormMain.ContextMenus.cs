@@ -14,7 +14,7 @@ namespace Tube_Downloader
             // The drag data string names the list a drag started from. Drags from listViewLinks
             // are always accepted. Drags from listViewQueue, and dropped URLs, are accepted only
             // while backgroundWorkerGetLinks is idle.
-            if (e.Data.GetData(typeof(string)).ToString() == "listViewLinks" || (e.Data.GetData(typeof(string)).ToString() == "listViewQueue" && !backgroundWorkerGetLinks.IsBusy))
+            if (Convert.ToString(e.Data.GetData(typeof(string))) == "listViewLinks" || (Convert.ToString(e.Data.GetData(typeof(string))) == "listViewQueue" && !backgroundWorkerGetLinks.IsBusy))
                 e.Effect = DragDropEffects.Copy;
             else if (e.Data.GetData("UniformResourceLocator") != null && !backgroundWorkerGetLinks.IsBusy)
                 e.Effect = DragDropEffects.All;
@@ -163,9 +163,9 @@ namespace Tube_Downloader
                 {
                     foreach (int i in glv.SelectedIndices)
                     {
-                        // For download quality, only Converting, Done and Error items are refused
-                        // with a message. Items in any other status are changed.
-                        if (glv == listViewQueue && getItemStatus(i) == ItemStatus.Converting)
+                        // For download quality, Downloading, Converting, Done and Error items are
+                        // refused with a message. Items in any other status are changed.
+                        if (glv == listViewQueue && isItemDownloadingOrConverting(i))
                         {
                             LogFile.writeTextBox(appSettings.translate.translateMessage("change quality downloading video error part1") +
                                 " " + glv.Items[i].Text + " " + appSettings.translate.translateMessage("change downloading video error part2"), textBoxMessages);
@@ -205,8 +205,8 @@ namespace Tube_Downloader
         {
             foreach (int i in glv.SelectedIndices)
             {
-                // Same status rules as for download quality: Converting, Done and Error items are
-                // refused and logged.
+                // Converting, Done and Error items are refused and logged; unlike download
+                // quality, a Downloading item may still change, as its conversion has not begun.
                 if (glv == listViewQueue && getItemStatus(i) == ItemStatus.Converting)
                 {
                     LogFile.writeTextBox(appSettings.translate.translateMessage("change quality downloading video error part1") +

@@ -282,9 +282,19 @@ namespace Tube_Downloader
                 comboBox1.Text = appSettingsChanges.translate.translateFileNamingComp("title");
 
             // The folder is created on Save if it does not exist yet. A path that cannot be
-            // created throws here, before any setting is assigned.
+            // created is reported and the window stays open with its changes.
             if (!Directory.Exists(textBoxFolder.Text))
-                Directory.CreateDirectory(textBoxFolder.Text);
+            {
+                try
+                {
+                    Directory.CreateDirectory(textBoxFolder.Text);
+                }
+                catch
+                {
+                    MessageBox.Show(appSettingsChanges.translate.translateMessage("incorrect download folder"));
+                    return;
+                }
+            }
 
             appSettingsChanges.downloadFolder = textBoxFolder.Text;
             appSettingsChanges.downloadQuality = downloadQualityStruct.getDownloadQualityFromName(comboBoxDownloadQuality.Text).qualityID;
@@ -434,7 +444,7 @@ namespace Tube_Downloader
         private void textBoxFolder_DragEnter(object sender, DragEventArgs e)
         {
             // The effect is left unset when the box is disabled, so the drop is refused.
-            if (((TextBox)sender).Enabled && ((string[])e.Data.GetData("FileNameW")).Length > 0)
+            if (((TextBox)sender).Enabled && e.Data.GetData("FileNameW") != null && ((string[])e.Data.GetData("FileNameW")).Length > 0)
                 e.Effect = DragDropEffects.Copy;
         }
 

@@ -162,8 +162,9 @@ namespace Tube_Downloader
             if (helpTree != null)
             {
                 textBox1.Clear();
-                // Only leaf nodes show text. Clicking a section just clears the box.
-                if (e.Node.Nodes.Count == 0)
+                // Only heads show text. Clicking a section, even one with no heads, just clears
+                // the box.
+                if (e.Node.Nodes.Count == 0 && e.Node.Parent != null)
                 {
                     // Find matches by node key, so a head that appears in several sections is
                     // found in each. The parent check keeps the one in the clicked section.

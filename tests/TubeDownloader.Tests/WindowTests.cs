@@ -122,6 +122,20 @@ namespace Tube_Downloader.Tests
         }
 
         [Fact]
+        public void theSettingsWindowRefusesAFolderItCannotCreate()
+        {
+            FormSettings form = new FormSettings(new Settings());
+            control<TextBox>(form, "textBoxFolder").Text = "";
+            control<ComboBox>(form, "comboBoxDownloadQuality").Text = "720p";
+            answerMessageBox(DialogResult.OK, () => TestFiles.call(form, "buttonSave_Click", form, EventArgs.Empty));
+            Assert.False(File.Exists(TestFiles.settingsFile));
+            // the window keeps the changes, and saves them with a good folder
+            control<TextBox>(form, "textBoxFolder").Text = TestFiles.newFolder();
+            TestFiles.call(form, "buttonSave_Click", form, EventArgs.Empty);
+            Assert.Equal(22, Settings.ReadInteger(TestFiles.settingsFile, "Settings", "Download Quality", 0));
+        }
+
+        [Fact]
         public void theMainWindowOpensWithItsTabsListsAndColumns()
         {
             Settings.WriteInteger(TestFiles.settingsFile, "Form Start", "formW", 700);
@@ -211,6 +225,29 @@ namespace Tube_Downloader.Tests
         }
 
         [Fact]
+        public void theSimpleDownloadThreadSetsTheProgressBarsThroughTheWindow()
+        {
+            string folder = TestFiles.newFolder();
+            Settings.WriteString(TestFiles.settingsFile, "Settings", "Download Folder", folder);
+            FormMain form = openMainWindow();
+            control<ComboBox>(form, "comboBoxLink").Text = link;
+            // Controls touched off their thread now throw; under Mono so does the worker's closing
+            // message box, which comes after the file is named.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                TestFiles.call(form, "buttonDownload_Click", form, EventArgs.Empty);
+                pumpUntil(() => control<ToolStripButton>(form, "buttonDownload").Visible);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+            Assert.True(File.Exists(folder + "/Test video.flv"));
+            form.Hide();
+        }
+
+        [Fact]
         public void rowsMoveBetweenTheLinksListAndTheQueue()
         {
             FormMain form = openMainWindow();
@@ -260,6 +297,45 @@ namespace Tube_Downloader.Tests
         }
 
         [Fact]
+        public void theQueueMenuKeepsTheDownloadQualityOfADownloadingRow()
+        {
+            FormMain form = openMainWindow();
+            control<ComboBox>(form, "comboBoxLink2").Text = "http://www.example.com/videos.html";
+            TestFiles.call(form, "buttonAddToQueue_Click", control<Button>(form, "buttonAddToQueue"), EventArgs.Empty);
+            pumpUntil(() => control<TextBox>(form, "textBoxMessages").Text.EndsWith("Adding the links finished. "));
+            GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
+            // the first row reports download progress, as the queue thread does
+            TestFiles.call(form, "changeListViewQueueProgressF", 0, "10", "", "");
+            queue.Items[0].Selected = true;
+            queue.Items[1].Selected = true;
+            ToolStripMenuItem qualities = control<ToolStripMenuItem>(form, "changeDownloadQualityQueueToolStripMenuItem");
+            qualities.DropDownItems.Cast<ToolStripItem>().First(item => item.Text == "240p").PerformClick();
+            FormMain.VideoInfoList list = (FormMain.VideoInfoList)TestFiles.field(form, "queue");
+            Assert.Equal(34, list.list[0].downloadQuality);
+            Assert.Contains("The quality cannot be changed for", control<TextBox>(form, "textBoxMessages").Text);
+            form.Hide();
+        }
+
+        [Fact]
+        public void dropsOfOtherDataAreRefusedQuietly()
+        {
+            FormMain form = openMainWindow();
+            GlacialListView queue = control<GlacialListView>(form, "listViewQueue");
+            DragEventArgs files = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "/tmp/a.flv" }), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            TestFiles.call(form, "listView_DragEnter", queue, files);
+            Assert.Equal(DragDropEffects.None, files.Effect);
+            // rows dragged within the queue and dropped back onto it
+            TestFiles.call(form, "listView_DragDrop", queue, new DragEventArgs(new DataObject("listViewQueue"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Assert.Empty(queue.Items);
+            form.Hide();
+
+            FormSettings settings = new FormSettings(new Settings());
+            DragEventArgs text = new DragEventArgs(new DataObject("some text"), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            TestFiles.call(settings, "textBoxFolder_DragEnter", control<TextBox>(settings, "textBoxFolder"), text);
+            Assert.Equal(DragDropEffects.None, text.Effect);
+        }
+
+        [Fact]
         public void browserLinksSayTheBrowserIsNotRunning()
         {
             FormMain form = openMainWindow();
@@ -299,6 +375,21 @@ namespace Tube_Downloader.Tests
             Assert.Contains("as the settings say." + Environment.NewLine + "Abort", text);
             Assert.Equal("About", answerMessageBox(DialogResult.OK, control<Button>(form, "buttonAbout").PerformClick));
             form.Hide();
+        }
+
+        [Fact]
+        public void aHelpSectionWithoutTopicsShowsNoText()
+        {
+            string file = TestFiles.newFolder() + "/help.ini";
+            File.WriteAllText(file, "[Empty]\r\n[Settings]\r\nLog files=Written each day.\r\n");
+            Help help = new Help(file, "not found");
+            help.Show();
+            TreeView tree = control<TreeView>(help, "treeView1");
+            TestFiles.call(help, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0));
+            Assert.Equal("", control<TextBox>(help, "textBox1").Text);
+            TestFiles.call(help, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[1].Nodes[0], MouseButtons.Left, 1, 0, 0));
+            Assert.Equal("Written each day.", control<TextBox>(help, "textBox1").Text);
+            help.Close();
         }
 
         [Fact]
