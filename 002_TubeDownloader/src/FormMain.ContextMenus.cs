@@ -163,8 +163,8 @@ namespace Tube_Downloader
                 {
                     foreach (int i in glv.SelectedIndices)
                     {
-                        // For download quality, Downloading, Converting, Done and Error items are
-                        // refused with a message. Items in any other status are changed.
+                        // For download quality, Downloading and Converting items are refused with
+                        // a message. Items in any other status are changed.
                         if (glv == listViewQueue && isItemDownloadingOrConverting(i))
                         {
                             LogFile.writeTextBox(appSettings.translate.translateMessage("change quality downloading video error part1") +
@@ -205,8 +205,8 @@ namespace Tube_Downloader
         {
             foreach (int i in glv.SelectedIndices)
             {
-                // Converting, Done and Error items are refused and logged; unlike download
-                // quality, a Downloading item may still change, as its conversion has not begun.
+                // Converting items are refused and logged; unlike download quality, a
+                // Downloading item may still change, as its conversion has not begun.
                 if (glv == listViewQueue && getItemStatus(i) == ItemStatus.Converting)
                 {
                     LogFile.writeTextBox(appSettings.translate.translateMessage("change quality downloading video error part1") +
