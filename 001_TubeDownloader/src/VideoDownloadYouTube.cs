@@ -189,6 +189,8 @@ namespace Tube_Downloader
         {
             videoInfoStruct result = new videoInfoStruct();
             result.empty = true;
+            // Closed after the read, or by the catch when the read fails.
+            XmlTextReader textReader = null;
             if (isRequestedSiteLink(link))
             {
                 try
@@ -210,7 +212,7 @@ namespace Tube_Downloader
                     result.videoLink = "http://www.youtube.com/watch?v=" + result.videoID;
 
                     // xml
-                    XmlTextReader textReader = new XmlTextReader("http://gdata.youtube.com/feeds/api/videos/" + result.videoID);
+                    textReader = new XmlTextReader("http://gdata.youtube.com/feeds/api/videos/" + result.videoID);
                     // DTD processing is turned off, so a DOCTYPE in the feed does not stop the
                     // read.
                     textReader.DtdProcessing = DtdProcessing.Ignore;
@@ -310,6 +312,8 @@ namespace Tube_Downloader
                 }
                 catch (Exception e)
                 {
+                    if (textReader != null)
+                        textReader.Close();
                     LogFile.writeLogFile(e.Message, e.GetType().ToString());
                     result.clear();
                     return result;
