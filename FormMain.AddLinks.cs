@@ -394,10 +394,10 @@ namespace Tube_Downloader
                     foreach (string link in links)
                     {
                         // Percent is the zero-based position times 100, divided by the count in
-                        // integer arithmetic before rounding. For 3 links it reports 0, 33 and 66,
+                        // integer arithmetic. For 3 links it reports 0, 33 and 66,
                         // never 100. IndexOf returns the first match, so a repeated link reports
                         // the position of its first copy.
-                        backgroundWorkerGetLinks.ReportProgress((int)Math.Round((double)((links.IndexOf(link) * 100) / links.Count)),
+                        backgroundWorkerGetLinks.ReportProgress(links.IndexOf(link) * 100 / links.Count,
                             new object[] { getItemToAddToListViewLinks(link), "listViewLinks" });
 
                         // The stop flag is checked only after the current link has been fetched
@@ -417,7 +417,7 @@ namespace Tube_Downloader
 
                     foreach (string link in links)
                     {
-                        backgroundWorkerGetLinks.ReportProgress((int)Math.Round((double)((links.IndexOf(link) * 100) / links.Count)),
+                        backgroundWorkerGetLinks.ReportProgress(links.IndexOf(link) * 100 / links.Count,
                             new object[] { getItemToAddToListViewQueue(link), "listViewQueue" });
 
                         if (stopAddLink)

@@ -54,9 +54,9 @@ namespace Tube_Downloader
 
             for (int i = 0; i < urlList.Count; i++)
             {
-                // The percent is an integer division done before the cast, so it is already whole;
-                // with 3 URLs the steps are 0, 33 and 66, and 100 is never reported from here.
-                backgroundWorkerGetBrowserlinks.ReportProgress((int)Math.Round((double)(i * 100 / urlList.Count)), urlList[i]);
+                // The percent is an integer division, so it is whole; with 3 URLs the steps are
+                // 0, 33 and 66, and 100 is never reported from here.
+                backgroundWorkerGetBrowserlinks.ReportProgress(i * 100 / urlList.Count, urlList[i]);
 
                 // A link to the requested site is kept as is when the main link is wanted.
                 // Otherwise the page is scanned for video links, but pages of other sites are

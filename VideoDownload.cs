@@ -33,29 +33,28 @@ namespace Tube_Downloader
         public struct SOptions
         {
             /// <summary>
-            /// ByValTStr with SizeConst 500 matches StructStringSize; the field order and sizes
-            /// must match the native options layout exactly, since the struct is passed by
-            /// reference as raw memory.
+            /// The field order and sizes must match the native options layout exactly, since the
+            /// struct is passed by reference as raw memory.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oFormat;                          // output format
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oNorm;                            // output norm (NTSC, PAL or Auto)
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oAudioChannel;                    // out put audio channel (Mono, Stereo)
 
             [MarshalAs(UnmanagedType.I4)]
             public int oAudioSampleRate;                    // output Audio Sample rate
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oVideoFrameSize;                  // output Video size
 
             [MarshalAs(UnmanagedType.I4)]
             public int oVideoFrameRate;                     // Output Frame rate
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oAspectRatio;
 
             [MarshalAs(UnmanagedType.I4)]
@@ -64,13 +63,13 @@ namespace Tube_Downloader
             [MarshalAs(UnmanagedType.I4)]
             public int oAudioBitRate;                       // Output audio bit rate
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oAudioEncoder;                    // Audio Encoder name
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oVideoEncoder;                    // Video Encoder name
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 500)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = StructStringSize)]
             public string oOutputFile;                      // Output File
         }
 
@@ -157,7 +156,7 @@ namespace Tube_Downloader
 
         }
         /// <summary>
-        /// Has to equal the SizeConst on every string field of SOptions.
+        /// The size of every string field of SOptions.
         /// </summary>
         private const int StructStringSize = 500;                                                   //used to setup  the option struct - string field type size before and after packing
         //Methods to import from dffmpeg.dll - mostly from FFMPEG
@@ -254,9 +253,9 @@ namespace Tube_Downloader
             // asks for the window object itself.
             Guid guid = new Guid("{618736e0-3c3d-11cf-810c-00aa00389b71}"); //IAccessible
             object obj = null;
-            int num = AccessibleObjectFromWindow(hwnd, 0, ref guid, ref obj);
+            int result = AccessibleObjectFromWindow(hwnd, 0, ref guid, ref obj);
             acc = (Accessibility.IAccessible)obj;
-            return num;
+            return result;
         }
 
         //get all the accessibles from parent iaccessible
@@ -601,11 +600,11 @@ namespace Tube_Downloader
                 string[] videoIds = videoList.Split(this.getRequestedSiteLinkFormats(weblink), StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 1; i < videoIds.Length; i++)
 			    {
-                    string restulUrl=createRequestedSiteLink(videoIds[i]);
+                    string resultUrl=createRequestedSiteLink(videoIds[i]);
                     // Duplicates are dropped and built links of 31 characters or fewer are
                     // discarded as incomplete.
-                    if (!result.Contains(restulUrl) && restulUrl.Length>31)
-                        result.Add(restulUrl);
+                    if (!result.Contains(resultUrl) && resultUrl.Length>31)
+                        result.Add(resultUrl);
 			    }
             }
             catch (Exception)
@@ -654,13 +653,13 @@ namespace Tube_Downloader
                 //if the link is not valid, download not possible, message
                 if (getDownloadLink(info) == "")
                 {
-                    downloadProgress((double)0, fileSize, totalSize, "no download link found");
+                    downloadProgress(0, fileSize, totalSize, "no download link found");
                     return 0;
                 }
                 else
                 {
                     //first message download start
-                    downloadProgress((double)0, fileSize, totalSize, "downloading");
+                    downloadProgress(0, fileSize, totalSize, "downloading");
 
 
                     // Lets the UI paint the first message and handle a cancel click, since the
@@ -683,7 +682,7 @@ namespace Tube_Downloader
                 {
                     if (File.ReadAllBytes(info.fileFolder + "\\" + info.fileName + ".flv").Length == totalSize)
                     {
-                        downloadProgress((double)0, totalSize, totalSize, "downloading finish");
+                        downloadProgress(0, totalSize, totalSize, "downloading finish");
 
                         // The early return closes the stream but not the response object.
                         streamOpen.Close();
@@ -712,7 +711,7 @@ namespace Tube_Downloader
                         // At end of stream the reported size is taken as the final size, even when
                         // fewer bytes actually arrived.
                         fileSize = totalSize;
-                        downloadProgress((double)0, fileSize, totalSize, "downloading finish");
+                        downloadProgress(0, fileSize, totalSize, "downloading finish");
                         Application.DoEvents();
                         break;
                     }
@@ -737,7 +736,7 @@ namespace Tube_Downloader
                         {
                             // fileSize / totalTime is long divided by double, so the speed is
                             // bytes per second of read time only, not of wall time.
-                            downloadProgress((double)Math.Round((double)(fileSize / totalTime), 2), fileSize, totalSize, "");
+                            downloadProgress(Math.Round(fileSize / totalTime, 2), fileSize, totalSize, "");
                             Application.DoEvents();
                             progressDisplay++;
                         }
@@ -752,7 +751,7 @@ namespace Tube_Downloader
                         if (File.Exists(info.fileFolder + "\\" + info.fileName + ".flv"))
                             File.Delete(info.fileFolder + "\\" + info.fileName + ".flv");
 
-                        downloadProgress((double)0, fileSize, totalSize, "");
+                        downloadProgress(0, fileSize, totalSize, "");
                         return 0;
                     }
                 }
@@ -761,7 +760,7 @@ namespace Tube_Downloader
                 streamOpen.Close();
                 newFile.Close();
                 // done, message - return file size
-                downloadProgress((double)0, fileSize, totalSize, "");
+                downloadProgress(0, fileSize, totalSize, "");
                 return totalSize;
             }
             catch (Exception e)
@@ -771,7 +770,7 @@ namespace Tube_Downloader
                 if (streamOpen != null)
                     streamOpen.Close();
                 //no file, exception, message - no file info to return
-                downloadProgress((double)0, fileSize, totalSize, e.Message);
+                downloadProgress(0, fileSize, totalSize, e.Message);
                 return 0;
             }
         }
