@@ -94,9 +94,9 @@ namespace Tube_Downloader
             // designer state.
             if (appSettings.browserOptions == Settings.GetBrowserLinksOptions.getAll)
                 radioButtonGetAll.Checked = true;
-            else if (appSettings.browserOptions == Settings.GetBrowserLinksOptions.getYouTube)
+            else if (appSettings.browserOptions == Settings.GetBrowserLinksOptions.onlyYouTubeLinks)
                 radioButtonGetYouTube.Checked = true;
-            else if (appSettings.browserOptions == Settings.GetBrowserLinksOptions.getMain)
+            else if (appSettings.browserOptions == Settings.GetBrowserLinksOptions.onlyFirstYouTubeLink)
                 radioButtonGetMain.Checked = true;
 
             addItemsToFileNameingComboBoxes();
@@ -323,9 +323,9 @@ namespace Tube_Downloader
             if (radioButtonGetAll.Checked == true)
                 appSettingsChanges.browserOptions = Settings.GetBrowserLinksOptions.getAll;
             else if (radioButtonGetYouTube.Checked == true)
-                appSettingsChanges.browserOptions = Settings.GetBrowserLinksOptions.getYouTube;
+                appSettingsChanges.browserOptions = Settings.GetBrowserLinksOptions.onlyYouTubeLinks;
             else if (radioButtonGetMain.Checked == true)
-                appSettingsChanges.browserOptions = Settings.GetBrowserLinksOptions.getMain;
+                appSettingsChanges.browserOptions = Settings.GetBrowserLinksOptions.onlyFirstYouTubeLink;
 
             appSettingsChanges.useLogFiles = checkBoxUseLogFiles.Checked;
             if (checkBoxEraseLogFilesOlderThen.Checked == true)
@@ -408,9 +408,9 @@ namespace Tube_Downloader
 
             if (appSettingsChanges.browserOptions == Settings.GetBrowserLinksOptions.getAll)
                 radioButtonGetAll.Checked = true;
-            else if (appSettingsChanges.browserOptions == Settings.GetBrowserLinksOptions.getYouTube)
+            else if (appSettingsChanges.browserOptions == Settings.GetBrowserLinksOptions.onlyYouTubeLinks)
                 radioButtonGetYouTube.Checked = true;
-            else if (appSettingsChanges.browserOptions == Settings.GetBrowserLinksOptions.getMain)
+            else if (appSettingsChanges.browserOptions == Settings.GetBrowserLinksOptions.onlyFirstYouTubeLink)
                 radioButtonGetMain.Checked = true;
 
             // Set before checkBoxUseLogFiles so that its CheckedChanged handler, if it fires,

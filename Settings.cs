@@ -29,14 +29,11 @@ namespace Tube_Downloader
         public bool overwrite;
         public bool checkUpdatesAtStartup;
         public bool getMainYouTubeLink;
-        // The options have two names each, as the settings window and the main window call them.
         public enum GetBrowserLinksOptions
         {
             getAll,
-            getYouTube,
-            getMain,
-            onlyYouTubeLinks = getYouTube,
-            onlyFirstYouTubeLink = getMain
+            onlyYouTubeLinks,
+            onlyFirstYouTubeLink
         }
         public GetBrowserLinksOptions browserOptions;
         //Form start
@@ -89,23 +86,20 @@ namespace Tube_Downloader
         {
             // The native call returns one entry per line, separated by CRLF. Empty lines are
             // dropped, so an empty section gives an empty array.
-            string[] result = ReadSectionValues(ini, Section).Split(new string[] { "\r\n" },
+            return ReadSectionValues(ini, Section).Split(new string[] { "\r\n" },
                     StringSplitOptions.RemoveEmptyEntries);
-            return result;
         }
 
         public static string[] ReadSectionsArray(string ini)
         {
-            string[] result = ReadSections(ini).Split(new string[] { "\r\n" },
+            return ReadSections(ini).Split(new string[] { "\r\n" },
                     StringSplitOptions.RemoveEmptyEntries);
-            return result;
         }
 
         public static string[] ReadSectionArray(string ini, string Section)
         {
-            string[] result = ReadSection(ini, Section).Split(new string[] { "\r\n" },
+            return ReadSection(ini, Section).Split(new string[] { "\r\n" },
                     StringSplitOptions.RemoveEmptyEntries);
-            return result;
         }
         // Constructor
         public Settings()

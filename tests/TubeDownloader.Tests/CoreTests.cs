@@ -24,7 +24,7 @@ namespace Tube_Downloader.Tests
             settings.convertQuality = "Q3";
             settings.convertFormat = "F3";
             settings.overwrite = true;
-            settings.browserOptions = Settings.GetBrowserLinksOptions.getMain;
+            settings.browserOptions = Settings.GetBrowserLinksOptions.onlyFirstYouTubeLink;
             settings.formStartState = FormWindowState.Maximized;
             settings.formStartXLocation = 40;
             settings.listsStartColumns.Add(new Settings.columnData("ColumnHeaderTitle", 150, 2));
