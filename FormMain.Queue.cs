@@ -164,7 +164,7 @@ namespace Tube_Downloader
         }
         #endregion
 
-        #region chack queue
+        #region check queue
         /// <summary>
         /// Decides what to show after the current item stopped. The flags are tested in a fixed
         /// order: clear, replace links, replace queue, move to links, then an error if the queue
@@ -376,9 +376,8 @@ namespace Tube_Downloader
                                 speed = Math.Round(speed / 1000);
                                 // The rounded kB/s value is bucketed so the column does not
                                 // flicker: under 5 shows 10, under 25 shows 50, under 50 shows
-                                // 100, otherwise it is rounded to the nearest 10. Example: 1234567
-                                // B/s is not over 1000000? It is, so it shows 1.2 MB/s; 23456 B/s
-                                // gives 23, then 50 kB/s.
+                                // 100, otherwise it is rounded to the nearest 10. Example: 23456
+                                // B/s gives 23, then 50 kB/s.
                                 speed = Math.Round(speed / 10) == 0 ? 10 : Math.Round(speed / 50) == 0 ? 50 : Math.Round(speed / 100) == 0 ? 100 : (Math.Round(speed / 10) * 10);
                                 unitMeasurement = "kB/s";
                             }

@@ -108,17 +108,14 @@ namespace Tube_Downloader
         /// </summary>
         private bool isNewVersion(string version, string compareVersion)
         {
-            string[] v;
             string cmpv = compareVersion;
-            string vv = version;
-            v = vv.Split('.');
-            foreach (string var in v)
+            foreach (string part in version.Split('.'))
             {
                 // The first branch returns true as soon as a compareVersion part exceeds the
                 // matching local part. The nested else returns false when it is smaller, or when
                 // it is equal and no further parts remain.
-                if (cmpv.Split('.').Length > 0 && Convert.ToInt32(cmpv.Split('.')[0]) <= Convert.ToInt32(var))
-                    if (cmpv.Split('.').Length > 1 && Convert.ToInt32(cmpv.Split('.')[0]) == Convert.ToInt32(var))
+                if (cmpv.Split('.').Length > 0 && Convert.ToInt32(cmpv.Split('.')[0]) <= Convert.ToInt32(part))
+                    if (cmpv.Split('.').Length > 1 && Convert.ToInt32(cmpv.Split('.')[0]) == Convert.ToInt32(part))
                         cmpv = cmpv.Substring(cmpv.Split('.')[0].Length + 1);
                     else return false;
                 else
@@ -138,7 +135,7 @@ namespace Tube_Downloader
             WebRequest webRequest = WebRequest.Create("http://updates.example/updates/youtubedownloader.xml");
             try
             {
-                string oldVersion = Application.ProductVersion;
+                string latestVersion = Application.ProductVersion;
                 string downloadLink = "";
                 string messageInfo = "";
                 XmlTextReader textReader = new XmlTextReader(webRequest.GetResponse().GetResponseStream());
@@ -155,7 +152,7 @@ namespace Tube_Downloader
                             // Moves from the start tag to its text node, so Value is the element's
                             // content. An empty element yields an empty string.
                             textReader.Read();
-                            oldVersion = textReader.Value;
+                            latestVersion = textReader.Value;
                         }
                         else if (textReader.Name == "downloadlink")
                         {
@@ -171,12 +168,12 @@ namespace Tube_Downloader
                 }
                 textReader.Close();
                 // A feed without a downloadlink is treated the same as no newer version.
-                if (isNewVersion(Application.ProductVersion, oldVersion) && downloadLink != "")
+                if (isNewVersion(Application.ProductVersion, latestVersion) && downloadLink != "")
                 {
-                    string s = appSettings.translate.translateMessage("update to version") + " " + oldVersion + " ?" + Environment.NewLine + Environment.NewLine;
+                    string s = appSettings.translate.translateMessage("update to version") + " " + latestVersion + " ?" + Environment.NewLine + Environment.NewLine;
                     s += appSettings.translate.translateMessage("version information") + " :" + Environment.NewLine;
                     s += messageInfo;
-                    if (MessageBox.Show(s, appSettings.translate.translateMessage("latest version")+" "+oldVersion, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (MessageBox.Show(s, appSettings.translate.translateMessage("latest version")+" "+latestVersion, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         Uri linkUri;
                         // Only absolute http or https links are handed to the shell, so other
@@ -233,7 +230,7 @@ namespace Tube_Downloader
         }
 
 
-        private void setDoqnloadQualityComboBoxItems(List<VideoDownloadYouTube.downloadQualityStruct> list, string initialText)
+        private void setDownloadQualityComboBoxItems(List<VideoDownloadYouTube.downloadQualityStruct> list, string initialText)
         {
             comboBoxDownloadQuality.Items.Clear();
             foreach (VideoDownloadYouTube.downloadQualityStruct dqs in list)
@@ -250,7 +247,7 @@ namespace Tube_Downloader
             }
         }
 
-        private void writetVideoInfoToTextBoxInfo()
+        private void writeVideoInfoToTextBoxInfo()
         {
             if (!simpleDVInfo[0].empty)
             {
@@ -298,11 +295,11 @@ namespace Tube_Downloader
                 try
                 {
                     simpleDVInfo[0] = simpleDownload.getVideoInfo(comboBoxLink.Text);
-                    setDoqnloadQualityComboBoxItems(VideoDownloadYouTube.getAvailableDownloadQualitys(simpleDVInfo[0]), comboBoxDownloadQuality.Text);
+                    setDownloadQualityComboBoxItems(VideoDownloadYouTube.getAvailableDownloadQualitys(simpleDVInfo[0]), comboBoxDownloadQuality.Text);
                 }
                 catch { }
             }
-            writetVideoInfoToTextBoxInfo();
+            writeVideoInfoToTextBoxInfo();
             // Shows the text panel and hides the picture panel. buttonGetVideoImage_Click does the
             // reverse.
             splitContainer1.Panel1Collapsed = true;
@@ -318,7 +315,7 @@ namespace Tube_Downloader
                 try
                 {
                     simpleDVInfo[0] = simpleDownload.getVideoInfo(comboBoxLink.Text);
-                    setDoqnloadQualityComboBoxItems(VideoDownloadYouTube.getAvailableDownloadQualitys(simpleDVInfo[0]), comboBoxDownloadQuality.Text);
+                    setDownloadQualityComboBoxItems(VideoDownloadYouTube.getAvailableDownloadQualitys(simpleDVInfo[0]), comboBoxDownloadQuality.Text);
                 }
                 catch { }
             }
@@ -490,7 +487,7 @@ namespace Tube_Downloader
             }
             else
             {
-                setDoqnloadQualityComboBoxItems(VideoDownloadYouTube.getAvailableDownloadQualitys(vi), comboBoxDownloadQuality.Text);
+                setDownloadQualityComboBoxItems(VideoDownloadYouTube.getAvailableDownloadQualitys(vi), comboBoxDownloadQuality.Text);
                 vi.downloadQuality = VideoDownloadYouTube.downloadQualityStruct.getDownloadQualityFromName(getDQNameFromComboBoxItem(comboBoxDownloadQuality.Text)).qualityID;
                 // Adjusts the conversion quality to the chosen download quality and shows the
                 // adjusted value back to the user.
@@ -543,12 +540,11 @@ namespace Tube_Downloader
         {
             if (size != 0)
             {
-                // The percentage uses long integer division before the float cast, so it
-                // truncates. For example, poz 999 of size 1000 gives 99. A size of 0 skips the
-                // update entirely.
+                // The percentage uses long integer division, so it truncates. For example, poz
+                // 999 of size 1000 gives 99. A size of 0 skips the update entirely.
                 try
                 {
-                    this.Invoke(changeProgressBarD, toolStripProgressBarDownloadSimple, (int)Math.Round((float)(poz * 100 / size)), System.Drawing.Color.Lime);
+                    this.Invoke(changeProgressBarD, toolStripProgressBarDownloadSimple, (int)(poz * 100 / size), System.Drawing.Color.Lime);
                 }
                 catch (Exception ec)
                 {
